@@ -1,4 +1,4 @@
-// The engine's part, not the engine: builds the scene, runs a frame a line and prints it.
+// The engine's part, not the engine.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,7 +10,7 @@ for (string line; (line = Console.ReadLine()) != null;) Console.WriteLine(scene.
 public class Scene {
 	Exploder exploder = new Exploder { water = new GameObject(new ParticleEmitter()) };
 	unerInterface ui = new unerInterface {
-		tableGUI = new Texture(), windowGUI = new Texture(), clickSound = new AudioClip(),
+		clickSound = new AudioClip(),
 		WindowObj = new GameObject(new Renderer(), new Animation { clip = "Explode" }),
 		TableObj = new GameObject(new Renderer(), new Animation { clip = "Explode" }) { active = false }
 	};
@@ -27,9 +27,8 @@ public class Scene {
 		var word = line.Split(' ');
 		float Number(int index) => float.Parse(word[index]);
 		Input.touches = new Touch[word[0] == "touch" ? (int)Number(1) : 0];
-		GUI.click = null;
 		if (word[0] == "drag") Input.touches = new[] { new Touch(TouchPhase.Moved, new Vector2(Number(1), Number(2))) };
-		if (word[0] == "click") GUI.click = new Vector2(Number(1), Number(2));
+		GUI.click = word[0] == "click" ? new Vector2(Number(1), Number(2)) : null;
 		if (word[0] == "wait") Time.time += Number(1);
 		if (line == "tap exploder") Run(exploder.OnMouseDown());
 		if (line == "tap interface") ui.OnMouseDown();

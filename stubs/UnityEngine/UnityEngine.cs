@@ -1,4 +1,4 @@
-// A stand-in for Unity's UnityEngine, not the engine: the members the scripts call and a host sets.
+// A stand-in for Unity's UnityEngine, not the engine.
 using System;
 using System.Collections.Generic;
 
@@ -44,13 +44,10 @@ namespace UnityEngine {
 	}
 
 	public class Material {
-		public Color color;
+		public Color? color;
 	}
 
-	public record Color(string name) {
-		public override string ToString() => name;
-		public static Color red = new("red"), white = new("white"), blue = new("blue");
-	}
+	public enum Color { red, white, blue }
 
 	public class Animation : Component {
 		public string clip, playing;
