@@ -70,6 +70,7 @@ public class unerInterface : MonoBehaviour {
 				gameObject.audio.Play();
 			} else {//если взорван
 				WindowObj.animation["Explode"].speed = -1;//анимация в обратную
+				WindowObj.animation["Explode"].normalizedTime = 1;
 				WindowObj.animation.Play();//складывание
 				windowExploded = false;//складываем		
 				gameObject.audio.Play();
@@ -82,6 +83,7 @@ public class unerInterface : MonoBehaviour {
 				gameObject.audio.Play();
 			} else {
 				TableObj.animation["Explode"].speed = -1;
+				TableObj.animation["Explode"].normalizedTime = 1;
 				TableObj.animation.Play();
 				tableExploded = false;
 				gameObject.audio.Play();

@@ -44,9 +44,10 @@ public class Tests {
 
 	[Fact]
 	public void InterfaceTapsExplodeAndCloseTheShownModel() {
-		var shown = Run("tap interface", "click 700 500", "tap interface", "wait 1", "click 700 400", "tap interface");
+		var shown = Run("tap interface", "click 700 500", "tap interface", "wait 1", "tap interface", "click 700 400", "tap interface");
 		Assert.Contains("Explode x1 | table hidden (0, 0, 0) still | interface sound on", shown[0]);
 		Assert.Contains("table shown (0, 0, 0) Explode x1", shown[2]);
-		Assert.Contains("window shown red (0, 0, 0) Explode x-1", shown[5]);
+		Assert.Contains("table shown (0, 0, 0) Explode x-1", shown[4]);
+		Assert.Contains("window shown red (0, 0, 0) Explode x-1", shown[6]);
 	}
 }

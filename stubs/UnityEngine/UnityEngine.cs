@@ -59,13 +59,15 @@ namespace UnityEngine {
 		public bool IsPlaying(string name) => name == playing && Time.time < end;
 
 		public void CrossFade(string name) {
+			var state = this[name];
 			playing = name;
-			end = Time.time + length;
+			end = Time.time + length * (state.speed < 0 ? state.normalizedTime : 1 - state.normalizedTime);
+			state.normalizedTime = 0;
 		}
 	}
 
 	public class AnimationState {
-		public float speed = 1;
+		public float speed = 1, normalizedTime;
 	}
 
 	public class AudioSource : Component {
