@@ -5,12 +5,12 @@ using System.Collections;
 public class Exploder : MonoBehaviour {
 	public GameObject water;
 	int stage=0;
-	ParticleEmitter particleEdit;
+	ParticleEmitter waterEmitter;
 	AudioSource tapSound;
 	
 	public virtual void Start() 
 	{
-		particleEdit = (ParticleEmitter)water.GetComponent(typeof(ParticleEmitter));
+		waterEmitter = (ParticleEmitter)water.GetComponent(typeof(ParticleEmitter));
 		tapSound = (AudioSource)gameObject.GetComponent(typeof(AudioSource));
 	}
 	
@@ -33,7 +33,7 @@ public class Exploder : MonoBehaviour {
 			switch (stage){//Порядок срабатывания анимации
 				case 1://"взрыв"
 					gameObject.animation.CrossFade("Explode");
-					particleEdit.emit = false;
+					waterEmitter.emit = false;
 					break;
 				case 2://"складывание"
 					gameObject.animation.CrossFade("Close");
@@ -42,13 +42,13 @@ public class Exploder : MonoBehaviour {
 					gameObject.animation.CrossFade("Spin");
 					// Emission and sound change only 1.5 seconds after Spin starts.
 					yield return new WaitForSeconds(1.5f);
-					particleEdit.emit = true;
+					waterEmitter.emit = true;
 					tapSound.Play();//проигрываем звук
 					break;
 				case 4:
 					gameObject.animation.CrossFade("Spin");//вращение
 					yield return new WaitForSeconds(1.5f);
-					particleEdit.emit = false;
+					waterEmitter.emit = false;
 					tapSound.Stop();//останавливаем звук
 					break;
 				default:
